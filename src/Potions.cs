@@ -49,10 +49,8 @@ public class Potions : MonoBehaviour {
     {
         switch (typePower)
         {
-            // The color and granted power do not share names: type 1 is colored RainBow but adds a
-            // bomb arrow charge.
-            case 1: SP_BoomArrow.CountUse++; break; 
-            case 2: SP_RainArrow.CountUse++; break; 
+            case 1: SP_RainArrow.CountUse++; break; 
+            case 2: SP_BoomArrow.CountUse++; break; 
             case 3: SP_ShootGun.CountUse++; break; 
             default: break;
         }

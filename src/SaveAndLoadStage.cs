@@ -39,7 +39,8 @@ public class SaveAndLoadStage : MonoBehaviour {
 	public void SaveStage(UnityEngine.Events.UnityAction call)
 	{
 		foreach (GameObject g in  FindObjectsOfType<GameObject>()) {
-			if(isClone(g))
+			// An object that its DestroyOnLoad already keeps (the power panel) stays out of the stage.
+			if(isClone(g) && !(g.GetComponent<DestroyOnLoad>() != null && !g.GetComponent<DestroyOnLoad>().destroyOnLoad))
 			{
 				// Subtracting the current z first makes the final z exactly -9999 whatever it was.
 				g.transform.position+= new Vector3(0,0,-g.transform.position.z-9999);

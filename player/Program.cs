@@ -1,6 +1,6 @@
 // The start: does the host's part that Unity plays on the phone. It builds the scenes in code,
 // opens Menu and runs frames fed by typed commands, one a line, until the input ends or the game
-// quits: down X Y, move X Y, up, wait N, show.
+// quits: down X Y, move X Y, up, wait N, show (its list ends with an empty line).
 using System;
 using System.Globalization;
 using UnityEngine;
@@ -49,6 +49,7 @@ static class Program
 		case "show":
 			foreach (string shown in Engine.Show ())
 				Console.WriteLine (shown);
+			Console.WriteLine ();
 			return true;
 		default:
 			return false;

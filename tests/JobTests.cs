@@ -254,12 +254,14 @@ public class JobTests
 	{
 		using (var game = new Game ()) {
 			game.NewGame ();
+			game.ShootBird ();
 			Lose (game);
+			string top = "My Top Score: " + Score (game.Show ());
 			game.Do ("down 712 384", "up", "down 712 317", "up", "down 712 250", "up", "down 712 182", "up");
 			string log = game.Finish ();
-			Assert.Contains ("open URL https://www.facebook.com/sharer/sharer.php?u=https%3A%2F%2Fplay.google.com%2Fstore%2Fapps%2Fdetails%3Fid%3Dcom.cybetor.bowgo&t=Try+and+beat+me%2C+I+bet+you+can%27t.+haha!+My+Top+Score%3A+0", log);
-			Assert.Contains ("open URL http://twitter.com/intent/tweet?text=Try and beat me, I bet you can't. haha! My Top Score: 0&url=", log);
-			Assert.Contains ("open URL https://www.facebook.com/dialog/feed?app_id=145634995501895&display=popup&caption=Try and beat me, I bet you can't. haha! My Top Score: 0&link=", log);
+			Assert.Contains ("open URL https://www.facebook.com/sharer/sharer.php?u=https%3A%2F%2Fplay.google.com%2Fstore%2Fapps%2Fdetails%3Fid%3Dcom.cybetor.bowgo&t=Try+and+beat+me%2C+I+bet+you+can%27t.+haha!+" + System.Net.WebUtility.UrlEncode (top), log);
+			Assert.Contains ("open URL http://twitter.com/intent/tweet?text=Try and beat me, I bet you can't. haha! " + top + "&url=", log);
+			Assert.Contains ("open URL https://www.facebook.com/dialog/feed?app_id=145634995501895&display=popup&caption=Try and beat me, I bet you can't. haha! " + top + "&link=", log);
 			Assert.Contains ("open URL https://plus.google.com/share?url=", log);
 		}
 	}

@@ -32,7 +32,7 @@ sealed class Game : IDisposable
 	{
 		Do ("show");
 		var lines = new List<string> ();
-		for (string line; (line = process.StandardOutput.ReadLine ()) != "";) {
+		for (string line; !string.IsNullOrEmpty (line = process.StandardOutput.ReadLine ());) {
 			log.AppendLine (line);
 			if (lines.Count > 0 || Regex.IsMatch (line, "^scene \\S+ time"))
 				lines.Add (line);

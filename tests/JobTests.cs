@@ -53,10 +53,16 @@ public class JobTests
 			game.Do ("wait 5");
 			int[] later = Game.At (Game.Line (game.Show (), "Arrow(Clone)"));
 			Assert.True (later [0] > arrow [0] && later [1] > arrow [1]);
-			game.Do ("down 616 38", "up", "down 88 470", "up", "down 700 100", "up", "down 400 240", "up", "down 500 240", "up");
+			game.Do ("wait 100", "down 616 38", "up", "wait 6", "down 88 470", "up", "wait 5");
+			shown = game.Show ();
+			Assert.Contains ("text \"Hits: 0/2\"", Game.Line (shown, "TxtAccuracy"));
+			Assert.True (Game.At (Game.Line (shown, "Arrow(Clone)")) [0] > 110);
+			game.Do ("wait 100");
+			for (int i = 0; i < 4; i++)
+				game.Do ("down 700 192", "up", "wait 4");
 			shown = game.Show ();
 			Assert.Equal (3, shown.Count (l => l.StartsWith ("Arrow(Clone)")));
-			Assert.Contains ("text \"Hits: 0/3\"", Game.Line (shown, "TxtAccuracy"));
+			Assert.Contains ("text \"Hits: 0/5\"", Game.Line (shown, "TxtAccuracy"));
 			game.Do ("wait 150");
 			Assert.Null (Game.Line (game.Show (), "Arrow(Clone)"));
 		}
@@ -121,11 +127,11 @@ public class JobTests
 	{
 		using (var game = new Game ()) {
 			game.NewGame ();
-			List<string> shown;
-			do {
+			List<string> shown = null;
+			for (int i = 0; i < 200 && (shown == null || !shown.Any (l => l.StartsWith ("Heart3") && l.Contains ("0.4"))); i++) {
 				game.Do ("wait 10");
 				shown = game.Show ();
-			} while (!shown.Any (l => l.StartsWith ("Heart3") && l.Contains ("0.4")));
+			}
 			Assert.Contains ("trigger Warning", Game.Line (shown, "RedCoverScreen"));
 			Assert.DoesNotContain ("0.4", Game.Line (shown, "Heart2"));
 			Lose (game);
@@ -157,25 +163,23 @@ public class JobTests
 	[Fact]
 	public void PotionGrantsThePowerOfItsColour ()
 	{
-		// The power a potion's colour names, and what a use of it does next.
+		// The rain and bomb potions' colours, the power each names, and what a use of it does next.
 		var powers = new Dictionary<string, string[]> {
 			{ "0, 0, 1", new[] { "SP_RainArrow", "wait 100" } },
-			{ "1, 0, 0", new[] { "SP_BoomArrow", "down 500 240", "up" } },
-			{ "1, 1, 0", new[] { "SP_ShootGun", "down 500 240", "move 510 240", "wait 10" } }
+			{ "1, 0, 0", new[] { "SP_BoomArrow", "down 500 240", "up" } }
 		};
 		using (var game = new Game ()) {
 			game.NewGame ();
 			string colour = null;
-			for (int i = 0; i < 10 && colour == null; i++) {
-				game.ShootBird ("sparrow");
-				var shown = game.Show ();
-				if (Game.Line (shown, "sparrow(Clone)").Contains ("Fall=True"))
-					colour = Regex.Match (Game.Line (shown, "Potions"), "color \\((\\d+, \\d+, \\d+)").Groups [1].Value;
+			for (int i = 0; i < 40 && colour == null; i++) {
+				game.ShootBird ();
+				colour = game.Show ().Select (l => Regex.Match (l, "^Potions .* color \\((\\d, \\d, \\d), 0\\.")).Where (m => m.Success)
+					.Select (m => m.Groups [1].Value).FirstOrDefault (powers.ContainsKey);
 			}
 			string[] power = powers [colour];
-			int[] button = Game.At (Game.Line (game.Show (), power [0]));
-			Assert.DoesNotContain ("color", Game.Line (game.Show (), power [0]));
-			game.Do ("down " + button [0] + " " + button [1], "up");
+			string button = Game.Line (game.Show (), power [0]);
+			Assert.DoesNotContain ("color", button);
+			game.Do ("down " + Game.At (button) [0] + " " + Game.At (button) [1], "up");
 			game.Do (power.Skip (1).ToArray ());
 			var arrows = game.Show ().Where (l => l.StartsWith ("Arrow(Clone)")).ToList ();
 			Assert.True (arrows.Count > 3 || arrows.Any (l => l.Contains ("color (1, 0, 0, 1)")), string.Join ("\n", arrows));

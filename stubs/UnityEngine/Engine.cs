@@ -35,7 +35,7 @@ namespace UnityEngine
 		public static bool Quit { get; internal set; }
 		public static TextWriter Out = Console.Out;
 
-		public static void Print (string line) { Out.WriteLine (line); }
+		internal static void Print (string line) { Out.WriteLine (line); }
 		internal static IEnumerable<GameObject> Live { get { return objects.Where (g => !g.destroyed).ToList (); } }
 		static IEnumerable<Component> LiveComponents { get { return Live.SelectMany (g => g.components.ToList ()); } }
 

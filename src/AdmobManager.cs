@@ -7,7 +7,7 @@ public class AdmobManager : MonoBehaviour {
 	private AdRequest adrequest;
 	private static bool Created = false;
 	/// <summary>
-	/// LoadAd runs even in duplicates that are about to be destroyed.
+	/// LoadAd runs even in duplicates that are about to be destroyed; they destroy that ad too.
 	/// </summary>
 	void Start () {
 		LoadAd ();
@@ -17,6 +17,7 @@ public class AdmobManager : MonoBehaviour {
 		}
 		else
 		{
+			interstitialAd.Destroy ();
 			Destroy(gameObject);
 		}
 	}

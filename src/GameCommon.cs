@@ -81,7 +81,7 @@ public class GameCommon : MonoBehaviour {
         SP_ShootGun.CountUse = 0;
         SP_RainArrow.CountUse = 0;
         SP_BoomArrow.CountUse = 0;
-        ShootHit = ShootTotal = 0;
+        ComboShoot = ShootHit = ShootTotal = 0;
 
         
     }

@@ -15,7 +15,7 @@ public class Panel : MonoBehaviour
 	// Use this for initialization
 	void Start ()
 	{
-	
+		markPosition = transform.position;
 	}
 	
 	// Update is called once per frame

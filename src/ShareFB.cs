@@ -22,7 +22,7 @@ public class ShareFB : MonoBehaviour {
 		Application.OpenURL ("https://www.facebook.com/dialog/feed?"
 		                     +"app_id="+AppID
 		                     +"&display=popup"
-		                     +"&caption="+Caption
+		                     +"&caption="+WWW.EscapeURL (Caption)
 		                     +"&link=https://play.google.com/store/apps/details?id=com.a.bowgo" +
 			"&redirect_uri=https://play.google.com/store/apps/details?id=com.a.bowgo");
 	}

@@ -113,12 +113,22 @@ public class JobTests
 	{
 		using (var game = new Game ()) {
 			game.NewGame ();
+			// The tutorial off from the pause menu (the first play turns it on again), so that the next
+			// run has no first touch that misses and breaks the combo.
+			game.Do ("down 635 446", "up", "down 400 268", "up", "down 400 192", "up", "down 88 72", "up", "down 400 341", "up");
 			game.Do ("wait 100");
 			for (int i = 0; i < 40 && !game.Log.Contains ("FiveHitCombo(Clone)"); i++)
 				game.ShootBird ();
 			Assert.Contains ("text \"5 Hit Combo +50\"", Game.Line (game.Log.Split ('\n').ToList (), "FiveHitCombo(Clone)"));
 			game.Do ("wait 100");
 			Assert.True (Score (game.Show ()) >= 5 * 10 + 50);
+			Lose (game);
+			game.Do ("down 88 288", "up", "wait 50");
+			// A new run counts its combo from zero, so its first combo is the five-hit one.
+			int again = game.Log.Length;
+			for (int i = 0; i < 40 && !game.Log.Substring (again).Contains ("HitCombo(Clone)"); i++)
+				game.ShootBird ();
+			Assert.Contains ("FiveHitCombo(Clone)", game.Log.Substring (again));
 		}
 	}
 
@@ -147,7 +157,11 @@ public class JobTests
 		using (var game = new Game ()) {
 			game.NewGame ();
 			game.ShootBird ();
-			Lose (game);
+			for (int i = 0; i < 400 && !game.Show () [0].StartsWith ("scene GameOver"); i++)
+				game.Do ("wait 5");
+			game.Do ("wait 15");
+			Assert.Null (Game.Line (game.Show (), "Panel"));
+			game.Do ("wait 100");
 			var shown = game.Show ();
 			int points = Score (shown);
 			Assert.True (points >= 10);
@@ -260,12 +274,12 @@ public class JobTests
 			game.NewGame ();
 			game.ShootBird ();
 			Lose (game);
-			string top = "My Top Score: " + Score (game.Show ());
+			string caption = System.Net.WebUtility.UrlEncode ("Try and beat me, I bet you can't. haha! My Top Score: " + Score (game.Show ()));
 			game.Do ("down 712 384", "up", "down 712 317", "up", "down 712 250", "up", "down 712 182", "up");
 			string log = game.Finish ();
-			Assert.Contains ("open URL https://www.facebook.com/sharer/sharer.php?u=https%3A%2F%2Fplay.google.com%2Fstore%2Fapps%2Fdetails%3Fid%3Dcom.cybetor.bowgo&t=Try+and+beat+me%2C+I+bet+you+can%27t.+haha!+" + System.Net.WebUtility.UrlEncode (top), log);
-			Assert.Contains ("open URL http://twitter.com/intent/tweet?text=Try and beat me, I bet you can't. haha! " + top + "&url=", log);
-			Assert.Contains ("open URL https://www.facebook.com/dialog/feed?app_id=145634995501895&display=popup&caption=Try and beat me, I bet you can't. haha! " + top + "&link=", log);
+			Assert.Contains ("open URL https://www.facebook.com/sharer/sharer.php?u=https%3A%2F%2Fplay.google.com%2Fstore%2Fapps%2Fdetails%3Fid%3Dcom.cybetor.bowgo&t=" + caption, log);
+			Assert.Contains ("open URL http://twitter.com/intent/tweet?text=" + caption + "&url=", log);
+			Assert.Contains ("open URL https://www.facebook.com/dialog/feed?app_id=145634995501895&display=popup&caption=" + caption + "&link=", log);
 			Assert.Contains ("open URL https://plus.google.com/share?url=", log);
 		}
 	}

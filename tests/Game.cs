@@ -68,6 +68,9 @@ sealed class Game : IDisposable
 	/// <summary>New Game from the menu, and the first touch that the tutorial waits for.</summary>
 	public void NewGame () { Do ("down 400 307", "up", "down 400 240", "up"); }
 
+	/// <summary>From a game: the pause menu, Instruction off in Options, back, and New Game.</summary>
+	public void TutorialOffAndNewGame () { Do ("down 635 446", "up", "down 400 268", "up", "down 400 192", "up", "down 88 72", "up", "down 400 341", "up"); }
+
 	/// <summary>Waits for a flying bird in reach and shoots where it will be, clear of the
 	/// buttons; returns the bird's line.</summary>
 	public string ShootBird (string kind = "")

@@ -115,7 +115,7 @@ public class JobTests
 			game.NewGame ();
 			// The tutorial off from the pause menu (the first play turns it on again), so that the next
 			// run has no first touch that misses and breaks the combo.
-			game.Do ("down 635 446", "up", "down 400 268", "up", "down 400 192", "up", "down 88 72", "up", "down 400 341", "up");
+			game.TutorialOffAndNewGame ();
 			game.Do ("wait 100");
 			for (int i = 0; i < 40 && !game.Log.Contains ("FiveHitCombo(Clone)"); i++)
 				game.ShootBird ();
@@ -213,7 +213,7 @@ public class JobTests
 			Assert.Contains ("timeScale 1", shown [0]);
 			Assert.NotNull (Game.Line (shown, "Arrow(Clone)"));
 			Assert.Null (Game.Line (shown, "TutorialText"));
-			game.Do ("down 635 446", "up", "down 400 268", "up", "down 400 192", "up", "down 88 72", "up", "down 400 341", "up");
+			game.TutorialOffAndNewGame ();
 			shown = game.Show ();
 			Assert.Contains ("scene Main", shown [0]);
 			Assert.Contains ("timeScale 1", shown [0]);

@@ -274,7 +274,7 @@ public class JobTests
 			game.NewGame ();
 			game.ShootBird ();
 			Lose (game);
-			string caption = System.Net.WebUtility.UrlEncode ("Try and beat me, I bet you can't. haha! My Top Score: " + Score (game.Show ()));
+			string caption = "Try+and+beat+me%2C+I+bet+you+can%27t.+haha!+" + System.Net.WebUtility.UrlEncode ("My Top Score: " + Score (game.Show ()));
 			game.Do ("down 712 384", "up", "down 712 317", "up", "down 712 250", "up", "down 712 182", "up");
 			string log = game.Finish ();
 			Assert.Contains ("open URL https://www.facebook.com/sharer/sharer.php?u=https%3A%2F%2Fplay.google.com%2Fstore%2Fapps%2Fdetails%3Fid%3Dcom.cybetor.bowgo&t=" + caption, log);

@@ -76,7 +76,7 @@ public class Archer : MonoBehaviour
 						// flight.
 						if (GameObject.FindGameObjectsWithTag ("ArrowManShoot").Length < GameCommon.MultiShoot) {
 								GameObject newArrow = (Instantiate (Arrow, PointShoot.position, Quaternion.Euler (0, 0, angle))) as GameObject;
-								newArrow.GetComponent<Arrow> ().Shoot (VectorShoot * 20);
+								newArrow.GetComponent<Arrow> ().Shoot (VectorShoot * GameCommon.NumberAplification);
 								CanShoot = false;
 								// Cooldown of 1/SpeedShoot seconds, e.g. 2 gives 0.5 s.
 								Invoke ("AllowShoot", 1f / GameCommon.SpeedShoot);

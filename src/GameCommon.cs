@@ -16,9 +16,9 @@ public class GameCommon : MonoBehaviour {
     public static float SpeedFallingDown = 0.05f;
     public static int Life = 3;
     public static bool SpeedUpShoot;
-    public static float MultiShoot = 3;
+    public static float MultiShoot = dfMultiShoot;
     public static bool BombArrow;
-    public static float SpeedShoot = 10;
+    public static float SpeedShoot = dfSpeedShoot;
     /// <summary>
     /// Integer division, so Level rises by one every 50 points starting at 6.
     /// </summary>
@@ -76,8 +76,8 @@ public class GameCommon : MonoBehaviour {
         Time.timeScale = 1;
         Life = 3;
         Score = 0;
-        BombArrow = false;
-        SpeedUpShoot = false;
+        BombArrow = dfBombArrow;
+        SpeedUpShoot = dfSpeedUpShoot;
         SP_ShootGun.CountUse = 0;
         SP_RainArrow.CountUse = 0;
         SP_BoomArrow.CountUse = 0;
@@ -93,9 +93,9 @@ public class GameCommon : MonoBehaviour {
     }
     public static void NormalSpeed()
     {
-        MultiShoot = 3;
-        SpeedShoot = 10;
-        SpeedUpShoot = false;
+        MultiShoot = dfMultiShoot;
+        SpeedShoot = dfSpeedShoot;
+        SpeedUpShoot = dfSpeedUpShoot;
     }
     //combo
     void FiveHitCombo(Vector3 spawPosition)

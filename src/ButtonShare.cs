@@ -24,7 +24,7 @@ public class ButtonShare : MonoBehaviour
 		{
 			string url = FormUrlShare;
 			url = url.Replace ("<url>", WWW.EscapeURL ("https://play.google.com/store/apps/details?id=com.cybetor.bowgo"));
-			url = url.Replace ("<title>", WWW.EscapeURL (Top5Score.Cation));
+			url = url.Replace ("<title>", WWW.EscapeURL (Top5Score.Caption));
 				Application.OpenURL (url);
 		}
 }

@@ -16,6 +16,6 @@ public class ButtonShareTwitter : MonoBehaviour
 		void OnMouseDown ()
 		{
 				// The caption is read at click time, so it shows the current top score.
-				Application.OpenURL ("http://twitter.com/intent/tweet?text=" + WWW.EscapeURL (Top5Score.Cation) + "&url=https://play.google.com/store/apps/details?id=com.a.bowgo");
+				Application.OpenURL ("http://twitter.com/intent/tweet?text=" + WWW.EscapeURL (Top5Score.Caption) + "&url=https://play.google.com/store/apps/details?id=com.a.bowgo");
 		}
 }

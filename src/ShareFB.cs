@@ -9,7 +9,7 @@ public class ShareFB : MonoBehaviour {
 	// Use this for initialization
 	void Start ()
 	{
-		Caption = Top5Score.Cation;
+		Caption = Top5Score.Caption;
 	}
 	
 	// Update is called once per frame

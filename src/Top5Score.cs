@@ -75,7 +75,7 @@ public class Top5Score : MonoBehaviour
 		}
 	}
 
-	public static string Cation {
+	public static string Caption {
 		get {
 			string caption = "Try and beat me, I bet you can't. haha! My Top Score: ";
 			// Slot 0 holds the highest score.

@@ -69,7 +69,7 @@ public class RuleTests
 		Engine.Frame ();
 		Assert.Equal ("900\n500\n500\n0\n0\n", top.GameObjectShowText.text);
 		Assert.Contains ("TopScore2=500", File.ReadAllText ("PlayerPrefs.txt"));
-		Assert.EndsWith ("My Top Score: 900", Top5Score.Cation);
+		Assert.EndsWith ("My Top Score: 900", Top5Score.Caption);
 	}
 
 	[Fact]

@@ -39,13 +39,13 @@ public class Arrow : MonoBehaviour
             // horizontal or vertical flight keeps its last angle.
             if (GetComponent<Rigidbody2D>().velocity.x != 0 && GetComponent<Rigidbody2D>().velocity.y != 0)
             {
-                Vector2 Temp = GetComponent<Rigidbody2D>().velocity;
+                Vector2 velocity = GetComponent<Rigidbody2D>().velocity;
                 // Vector2.Angle is unsigned (0 to 180), so the sign is taken from the vertical
                 // velocity to point the arrow downward when falling.
-                if (Temp.y >= 0)
-                    transform.rotation = Quaternion.Euler(0f, 0f, Vector2.Angle(new Vector2(1, 0), Temp));
+                if (velocity.y >= 0)
+                    transform.rotation = Quaternion.Euler(0f, 0f, Vector2.Angle(new Vector2(1, 0), velocity));
                 else
-                    transform.rotation = Quaternion.Euler(0f, 0f, -Vector2.Angle(new Vector2(1, 0), Temp));
+                    transform.rotation = Quaternion.Euler(0f, 0f, -Vector2.Angle(new Vector2(1, 0), velocity));
             }
         }
     }

@@ -22,7 +22,7 @@ void Start () {
     [SerializeField]
     int InscreaseSpeedEachPoint;
     int InscreaseSpeed;
-    int Timescale = 1;
+    int SpeedLevel = 1;
 void FixedUpdate () {
     // Level starts at 6, so the interval starts near 4 - 2.45 = 1.55 s and bottoms out at 0.3 s
     // once Level reaches about 14.
@@ -32,12 +32,12 @@ void FixedUpdate () {
             TimeSpawed = Time.time;
             SpawEnemy();
         }
-        // Each InscreaseSpeedEachPoint of score raises Timescale by one, which feeds the bird
+        // Each InscreaseSpeedEachPoint of score raises SpeedLevel by one, which feeds the bird
         // speed below.
         if(GameCommon.Score > InscreaseSpeed)
         {
             InscreaseSpeed += InscreaseSpeedEachPoint;
-            Timescale++;
+            SpeedLevel++;
         }
 }
 
@@ -47,26 +47,26 @@ void FixedUpdate () {
         // up.
         if (GameObject.FindGameObjectsWithTag("Enemy").Length < 5)
         {
-            int dem = UnityEngine.Random.Range(0, Enemies.Count);
-            GameObject b ;
+            int enemyType = UnityEngine.Random.Range(0, Enemies.Count);
+            GameObject bird ;
             Vector3 Position = new Vector3(Camera.main.orthographicSize * Screen.width /  Screen.height, UnityEngine.Random.Range(-Camera.main.orthographicSize, Camera.main.orthographicSize));
-            // Timescale is split into whole rounds over Enemies.Count+1 slots; e.g. 3 enemy types
-            // and Timescale 6 give Times 1, Du 2, so types 0 to 2 get 1.5 speed.
-            int Times = Timescale / (Enemies.Count+1);
-            int   Du = Timescale % (Enemies.Count+1);
+            // SpeedLevel is split into whole rounds over Enemies.Count+1 slots; e.g. 3 enemy types
+            // and SpeedLevel 6 give Times 1, Remainder 2, so types 0 to 2 get 1.5 speed.
+            int Times = SpeedLevel / (Enemies.Count+1);
+            int   Remainder = SpeedLevel % (Enemies.Count+1);
           
             // Every NumberSpawThenSpawSparrow spawns a sparrow replaces the random pick.
             if(CounterBird >= NumberSpawThenSpawSparrow)
             {
                 CounterBird = 0;
-                b = Instantiate(SparrowGO, Position, Quaternion.identity) as GameObject;
+                bird = Instantiate(SparrowGO, Position, Quaternion.identity) as GameObject;
             }
             else
             {
-                b = Instantiate(Enemies[dem], Position,Quaternion.identity) as GameObject;
+                bird = Instantiate(Enemies[enemyType], Position,Quaternion.identity) as GameObject;
             }
             CounterBird++;
-            b.GetComponent<Enemy>().xSpeed = 1+Times *0.25f + (Du >= dem?0.25f:0f);
+            bird.GetComponent<Enemy>().xSpeed = 1+Times *0.25f + (Remainder >= enemyType?0.25f:0f);
         }
     
     }

@@ -111,8 +111,8 @@ public class GameCommon : MonoBehaviour {
     public void InscreaseScore(int addsc,Vector3 positionShowScoreAdd)
     {
         Score += addsc;
-        var gom = GameObject.Instantiate(ScoreAddFlyUpPrefab, positionShowScoreAdd, Quaternion.identity) as GameObject;
-        gom.GetComponent<TextMesh>().text ="+"+addsc;
+        var scoreAddFlyUp = GameObject.Instantiate(ScoreAddFlyUpPrefab, positionShowScoreAdd, Quaternion.identity) as GameObject;
+        scoreAddFlyUp.GetComponent<TextMesh>().text ="+"+addsc;
     }
     public void InscreaseScore(int addsc)
     {

@@ -2,12 +2,12 @@ using UnityEngine;
 
 public class TxtScore : MonoBehaviour {
 	private int Score ;
-	private int cSC;
+	private int lastScore;
 	public AudioSource CoinAudio;
 	void Start()
 	{
-		cSC =GameCommon.Score;
-		Score = cSC;
+		lastScore =GameCommon.Score;
+		Score = lastScore;
 	}
 	void Update () {
 
@@ -22,8 +22,8 @@ public class TxtScore : MonoBehaviour {
 		}
 
 		// The coin sound plays once for each frame where the real score changed.
-		if (cSC != GameCommon.Score) {
-			cSC = GameCommon.Score;
+		if (lastScore != GameCommon.Score) {
+			lastScore = GameCommon.Score;
 			CoinAudio.Play();
 		}
 	}

@@ -75,7 +75,7 @@ public class Archer : MonoBehaviour
 						// Aim and animation update even when MultiShoot arrows are already in
 						// flight.
 						if (GameObject.FindGameObjectsWithTag ("ArrowManShoot").Length < GameCommon.MultiShoot) {
-								GameObject newArrow = (Instantiate (Arrow, PointShoot.position, Quaternion.Euler (0, 0, angle))) as GameObject;
+								GameObject newArrow = Instantiate (Arrow, PointShoot.position, Quaternion.Euler (0, 0, angle)) as GameObject;
 								newArrow.GetComponent<Arrow> ().Shoot (VectorShoot * GameCommon.NumberAplification);
 								CanShoot = false;
 								// Cooldown of 1/SpeedShoot seconds, e.g. 2 gives 0.5 s.

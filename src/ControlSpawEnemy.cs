@@ -72,6 +72,6 @@ void FixedUpdate () {
     }
     void SpawEnemy(GameObject g,float x,float y)
     {
-        GameObject b = Instantiate(g, new Vector3(x, y, 0), Quaternion.Euler(0,0,0)) as GameObject;
+        Instantiate(g, new Vector3(x, y, 0), Quaternion.identity);
     }
 }

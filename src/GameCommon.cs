@@ -101,12 +101,12 @@ public class GameCommon : MonoBehaviour {
     void FiveHitCombo(Vector3 spawPosition)
     {
         // spawPosition not use
-        GameObject.Instantiate(FiveHitComboPrefab,new Vector3(0,0,0),Quaternion.identity);
+        GameObject.Instantiate(FiveHitComboPrefab,Vector3.zero,Quaternion.identity);
     }
     void TenHitCombo(Vector3 spawPosition)
     {
         // spawPosition not use
-        GameObject.Instantiate(TenHitComboPrefab, new Vector3(0, 0, 0), Quaternion.identity);
+        GameObject.Instantiate(TenHitComboPrefab, Vector3.zero, Quaternion.identity);
     }
     public void InscreaseScore(int addsc,Vector3 positionShowScoreAdd)
     {

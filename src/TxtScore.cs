@@ -18,9 +18,6 @@ public class TxtScore : MonoBehaviour {
 
 
 		GetComponent<TextMesh> ().text = "Score: "+ Score.ToString() ;
-		if (Score == GameCommon.Score) {
-		}
-
 		// The coin sound plays once for each frame where the real score changed.
 		if (lastScore != GameCommon.Score) {
 			lastScore = GameCommon.Score;
